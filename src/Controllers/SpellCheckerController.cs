@@ -1,8 +1,13 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
 using System.Web.Mvc;
 using EPiServer.TinyMCESpellChecker.Helpers;
 using NHunspell;
 using System.Web;
+using System.Web.Script.Serialization;
 
 namespace EPiServer.TinyMCESpellChecker.Controllers
 {
@@ -43,5 +48,32 @@ namespace EPiServer.TinyMCESpellChecker.Controllers
 		public string id { get; set; }
 		public string[] result { get; set; }
 		public string error { get; set; }
+	}
+
+	public class SpellCheckerController : Controller
+	{
+		[HttpPost]
+		public ActionResult Index()
+		{
+			var request = new SpellCheckerRequest();
+			try
+			{
+				var serializer = new JavaScriptSerializer();
+				request = serializer.ConvertToType<SpellCheckerRequest>(serializer.DeserializeObject(new StreamReader(Request.InputStream).ReadToEnd()));
+				var path = Server.MapPath("~/App_Data/Dictionaries/" + CultureInfo.CreateSpecificCulture(request.Language).Name.Replace('-', '_'));
+				using (var hunspell = new Hunspell(path + ".aff", path + ".dic"))
+				{
+					if (request.method == "getSuggestions")
+					{
+						return Json(new SpellSuggestionResponse { id = request.id, result = hunspell.Suggest((string)request.@params[1]).ToArray() });
+					}
+					return Json(new CheckSpellingResponse { id = request.id, result = request.Words.Where(word => !hunspell.Spell(word)).ToArray() });
+				}
+			}
+			catch (Exception e)
+			{
+				return Json(new CheckSpellingResponse { id = request.id, error = e.Message });
+			}
+		}
 	}
 }
