@@ -1,10 +1,7 @@
-// Plain stand-in for EPiServer CMS 11 (not served here): only what the add-on calls, and the CMS's state.
+// Plain stand-in for EPiServer CMS 11 (not served): what the add-on calls, and the CMS state.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
-using EPiServer.Cms.TinyMce.Core;
 using EPiServer.ServiceLocation;
-using EPiServer.Shell.ObjectEditing;
 
 namespace EPiServer.Framework
 {
@@ -28,12 +25,10 @@ namespace EPiServer.Framework.Initialization
 
 	public interface IInitializableModule
 	{
-		void Initialize(InitializationEngine context);
 	}
 
-	public interface IConfigurableModule : IInitializableModule
+	public interface IConfigurableModule
 	{
-		void ConfigureContainer(ServiceConfigurationContext context);
 	}
 }
 
@@ -43,28 +38,16 @@ namespace EPiServer.ServiceLocation
 
 	public class ServiceConfigurationContext
 	{
-		public ServiceLocator Services { get; } = new ServiceLocator();
-	}
+		public ServiceConfigurationContext Services => this;
 
-	public class ServiceLocator
-	{
-		public static readonly Dictionary<Type, object> Instances = new Dictionary<Type, object>();
-
-		public static T GetInstance<T>()
-		{
-			if (!Instances.TryGetValue(typeof(T), out var instance))
-			{
-				Instances[typeof(T)] = instance = Activator.CreateInstance<T>();
-			}
-			return (T)instance;
-		}
-
-		public void Configure<T>(Action<T> configure) => configure(GetInstance<T>());
+		public void Configure<T>(Action<T> configure) => configure(Injected<T>.Instance);
 	}
 
 	public struct Injected<T>
 	{
-		public T Service => ServiceLocator.GetInstance<T>();
+		public static T Instance = typeof(T).IsInterface ? default(T) : Activator.CreateInstance<T>();
+
+		public T Service => Instance;
 	}
 }
 
@@ -95,32 +78,25 @@ namespace EPiServer.Cms.TinyMce.Core
 
 	public class TinyMceSettings : Dictionary<string, object>
 	{
+		public TinyMceSettings()
+		{
+			base["external_plugins"] = new Dictionary<string, string>();
+		}
+
 		public new object this[string key]
 		{
 			get { return TryGetValue(key, out var value) ? value : null; }
 			set { base[key] = value; }
 		}
 
-		public void AddExternalPlugin(string name, string url)
-		{
-			var plugins = this["external_plugins"] as Dictionary<string, string> ?? new Dictionary<string, string>();
-			plugins[name] = url;
-			this["external_plugins"] = plugins;
-		}
+		public void AddExternalPlugin(string name, string url) => ((Dictionary<string, string>)this["external_plugins"])[name] = url;
 	}
 
-	public class XhtmlStringEditorDescriptor
+	public class XhtmlStringEditorDescriptor(ServiceAccessor<TinyMceConfiguration> tinyMceConfiguration)
 	{
-		private readonly ServiceAccessor<TinyMceConfiguration> _tinyMceConfiguration;
-
-		public XhtmlStringEditorDescriptor(ServiceAccessor<TinyMceConfiguration> tinyMceConfiguration)
+		public virtual void ModifyMetadata(Shell.ObjectEditing.ExtendedMetadata metadata, IEnumerable<Attribute> attributes)
 		{
-			_tinyMceConfiguration = tinyMceConfiguration;
-		}
-
-		public virtual void ModifyMetadata(ExtendedMetadata metadata, IEnumerable<Attribute> attributes)
-		{
-			metadata.EditorConfiguration["settings"] = _tinyMceConfiguration().Default();
+			metadata.EditorConfiguration["settings"] = tinyMceConfiguration().Default();
 		}
 	}
 }
@@ -177,7 +153,7 @@ namespace EPiServer.Globalization
 {
 	public static class ContentLanguage
 	{
-		public static CultureInfo PreferredCulture { get; set; }
+		public static System.Globalization.CultureInfo PreferredCulture { get; set; }
 	}
 }
 

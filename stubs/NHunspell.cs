@@ -1,23 +1,17 @@
-// Stand-in for NHunspell (not served, Windows-only): hands on to WeCantSpell.Hunspell.
+// Stand-in for NHunspell (not served, Windows-only), handed on to WeCantSpell.Hunspell.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using WeCantSpell.Hunspell;
 
 namespace NHunspell
 {
-	public class Hunspell : IDisposable
+	public class Hunspell(string affFile, string dictFile) : IDisposable
 	{
-		private readonly WordList _wordList;
-
-		public Hunspell(string affFile, string dictFile)
-		{
-			_wordList = WordList.CreateFromFiles(dictFile, affFile);
-		}
+		private readonly WordList _wordList = WordList.CreateFromFiles(dictFile, affFile);
 
 		public bool Spell(string word) => _wordList.Check(word);
 
-		public List<string> Suggest(string word) => _wordList.Suggest(word).ToList();
+		public string[] Suggest(string word) => _wordList.Suggest(word).ToArray();
 
 		public void Dispose()
 		{

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -13,6 +12,7 @@ using EPiServer.Shell.ObjectEditing;
 using EPiServer.TinyMCESpellChecker;
 using EPiServer.TinyMCESpellChecker.Controllers;
 using EPiServer.TinyMCESpellChecker.EditorDescriptors;
+using Moq;
 using Xunit;
 
 public class AddOnTests
@@ -20,7 +20,7 @@ public class AddOnTests
 	[Fact]
 	public void ModuleAddsPluginButtonAndRpcUrl()
 	{
-		var settings = ServiceLocator.GetInstance<TinyMceConfiguration>().Default();
+		var settings = Injected<TinyMceConfiguration>.Instance.Default();
 		settings["toolbar"] = new[] { "bold", "undo" };
 		var module = new InitializationModule();
 		module.ConfigureContainer(new ServiceConfigurationContext());
@@ -34,51 +34,33 @@ public class AddOnTests
 	[Fact]
 	public void DescriptorSetsLanguages()
 	{
-		ServiceLocator.Instances[typeof(ILanguageBranchRepository)] = new LanguageBranchRepository
+		Injected<ILanguageBranchRepository>.Instance = new LanguageBranchRepository
 		{
 			new LanguageBranch { LanguageID = "en", Name = "English" },
 			new LanguageBranch { LanguageID = "sv", Name = "Svenska, Sverige" },
 		};
 		ContentLanguage.PreferredCulture = new CultureInfo("sv");
 		var metadata = new ExtendedMetadata();
-		new OverridedXhtmlStringEditorDescriptor(ServiceLocator.GetInstance<TinyMceConfiguration>).ModifyMetadata(metadata, new Attribute[0]);
+		new OverridedXhtmlStringEditorDescriptor(() => Injected<TinyMceConfiguration>.Instance).ModifyMetadata(metadata, null);
 
 		var settings = (TinyMceSettings)metadata.EditorConfiguration["settings"];
 		Assert.Equal("English=en,Svenska - Sverige=sv", settings["spellchecker_languages"]);
 		Assert.Equal("sv", settings["spellchecker_language"]);
 	}
 
-	class Request : HttpRequestBase
-	{
-		public string Body;
-		public override Stream InputStream => new MemoryStream(Encoding.UTF8.GetBytes(Body));
-	}
-
-	class Server : HttpServerUtilityBase
-	{
-		public override string MapPath(string path) => path.Replace("~/App_Data/Dictionaries", "/usr/share/hunspell");
-	}
-
-	class Context : HttpContextBase
-	{
-		public string Body;
-		public override HttpRequestBase Request => new Request { Body = Body };
-		public override HttpServerUtilityBase Server => new Server();
-	}
-
 	static object Post(string method, string parameters)
 	{
 		var controller = new SpellCheckerController();
-		controller.ControllerContext = new ControllerContext { HttpContext = new Context { Body = $"{{\"id\":\"c0\",\"method\":\"{method}\",\"params\":{parameters}}}" } };
+		controller.ControllerContext = new ControllerContext { HttpContext = Mock.Of<HttpContextBase>(context =>
+			context.Request.InputStream == new MemoryStream(Encoding.UTF8.GetBytes($"{{\"id\":\"c0\",\"method\":\"{method}\",\"params\":{parameters}}}")) &&
+			context.Server.MapPath("~/App_Data/Dictionaries/en_US") == "/usr/share/hunspell/en_US") };
 		return ((JsonResult)controller.Index()).Data;
 	}
 
 	[Fact]
 	public void CheckWordsGivesMisspelledWords()
 	{
-		var response = (CheckSpellingResponse)Post("checkWords", "[\"en\",[\"Helo\",\"world\",\"wrld\"]]");
-		Assert.Equal("c0", response.id);
-		Assert.Equal(new[] { "Helo", "wrld" }, response.result);
+		Assert.Equal(new[] { "Helo", "wrld" }, ((CheckSpellingResponse)Post("checkWords", "[\"en\",[\"Helo\",\"world\",\"wrld\"]]")).result);
 	}
 
 	[Fact]

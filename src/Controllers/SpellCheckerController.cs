@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using System.Web.Mvc;
 using EPiServer.TinyMCESpellChecker.Helpers;
 using NHunspell;
@@ -52,7 +51,6 @@ namespace EPiServer.TinyMCESpellChecker.Controllers
 
 	public class SpellCheckerController : Controller
 	{
-		[HttpPost]
 		public ActionResult Index()
 		{
 			var request = new SpellCheckerRequest();
@@ -65,9 +63,9 @@ namespace EPiServer.TinyMCESpellChecker.Controllers
 				{
 					if (request.method == "getSuggestions")
 					{
-						return Json(new SpellSuggestionResponse { id = request.id, result = hunspell.Suggest((string)request.@params[1]).ToArray() });
+						return Json(new SpellSuggestionResponse { id = request.id, result = hunspell.Suggest((string)request.@params[1]) });
 					}
-					return Json(new CheckSpellingResponse { id = request.id, result = request.Words.Where(word => !hunspell.Spell(word)).ToArray() });
+					return Json(new CheckSpellingResponse { id = request.id, result = Array.FindAll(request.Words, word => !hunspell.Spell(word)) });
 				}
 			}
 			catch (Exception e)

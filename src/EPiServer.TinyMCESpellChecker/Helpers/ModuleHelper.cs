@@ -4,14 +4,8 @@ namespace EPiServer.TinyMCESpellChecker.Helpers
 {
     public static class ModuleHelper
     {
-        public static string ToResource(string path)
-        {
-            return Paths.ToResource(typeof(ModuleHelper), path);
-        }
+        public static string ToResource(string path) => Paths.ToResource(typeof(ModuleHelper), path);
 
-        public static string ToClientResource(string path)
-        {
-            return Paths.ToClientResource(typeof(ModuleHelper), path);
-        }
+        public static string ToClientResource(string path) => Paths.ToClientResource(typeof(ModuleHelper), path);
     }
 }
