@@ -25,9 +25,8 @@ namespace EPiServer.TinyMCESpellChecker.Controllers
 		{
 			get
 			{
-				var w = (object[])@params[1];
 				var words = new List<string>();
-				foreach (var oword in w) {
+				foreach (var oword in (object[])@params[1]) {
 					words.Add(oword as string);
 				}
 				return words.ToArray();
